@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEditor;
 using UnityEditorInternal;
 using UnityEngine;
@@ -14,6 +15,10 @@ namespace FMODUnity
         /// </summary>
         public delegate void DrawElementWithLabelDelegate(Rect rect, float labelRight, int index, bool active, bool focused);
         public DrawElementWithLabelDelegate drawElementWithLabelCallback = null;
+
+        public ListView(IList elements) : base(elements)
+        {
+        }
 
         public void DrawLayout()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEditor;
 using UnityEditor.IMGUI.Controls;
 using UnityEditorInternal;
@@ -46,6 +47,16 @@ namespace FMODUnity
 
         SourceSelectionHelp sourceHelp = new SourceSelectionHelp();
 
+        /// <summary>
+        /// The window that shows the settings inspector.
+        /// </summary>
+        public static EditorWindow CurrentEditorWindow;
+
+        public static bool HasCustomSettings()
+        {
+            return Resources.Load<Settings>(Settings.SettingsAssetName) != null;
+        }
+
         #region PlatformPropertyLists
 
         private class ProjectPlatformSelector : PopupWindowContent
@@ -77,6 +88,18 @@ namespace FMODUnity
 
         private partial class PlatformsView : TreeView
         {
+            public PlatformsView(TreeViewState state) : base(state)
+            {
+            }
+
+            protected override TreeViewItem BuildRoot()
+            {
+                var root = new TreeViewItem { id = 0, depth = -1, displayName = "Root" };
+                Platform platform = Settings.Instance.CurrentEditorPlatform;
+                root.AddChild(new PlatformItem { id = 1, depth = 0, displayName = PathUtil.GetDisplayName(platform), platform = platform });
+                return root;
+            }
+
             private class PlatformItem : TreeViewItem
             {
                 public Platform platform;
@@ -85,10 +108,17 @@ namespace FMODUnity
 
         private partial class ReorderableList : UnityEditorInternal.ReorderableList
         {
+            public ReorderableList(IList elements) : base(elements)
+            {
+            }
         }
 
         private partial class PlatformPropertyStringListView : UnityEditorInternal.ReorderableList
         {
+            public PlatformPropertyStringListView(IList elements) : base(elements)
+            {
+            }
+
             public Platform platform;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using Debug = UnityEngine.Debug;
@@ -55,11 +56,25 @@ namespace FMODUnity
             }
         }
 
+        List<UpdateTask> updateTasks;
+
+        void OnEnable()
+        {
+            updateTasks = new List<UpdateTask>
+            {
+                UpdateTask.Create(UpdateTaskType.ReorganizePluginFiles, "Reorganize Plugin Files",
+                    "Move the plugin files to their current folders.", null, () => false),
+                UpdateTask.Create(UpdateTaskType.UpdateEventReferences, "Update Event References",
+                    "Update the event references in scenes and assets.", null, () => false),
+            };
+        }
+
         [MenuItem("FMOD/Setup Wizard")]
         public static void ShowAssistant()
         {
             GetWindow(typeof(SetupWizardWindow), true, "FMOD Setup Wizard");
         }
+        [InitializeOnLoadMethod]
         public static void Startup()
         {
             if (!SettingsEditor.HasCustomSettings())
@@ -73,6 +88,11 @@ namespace FMODUnity
         {
             var window = SetupWizardWindow.GetWindow(typeof(SetupWizardWindow), false, "FMOD Setup Wizard") as SetupWizardWindow;
             window.SetTaskComplete(type);
+        }
+
+        void SetTaskComplete(UpdateTaskType type)
+        {
+            updateTasks.Find(x => x.Type == type).IsComplete = true;
         }
     }
 }

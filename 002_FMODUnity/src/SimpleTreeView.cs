@@ -10,6 +10,10 @@ namespace FMODUnity
 {
     public class SimpleTreeView : TreeView
     {
+        public SimpleTreeView(TreeViewState state) : base(state)
+        {
+        }
+
         private class SceneItem : TreeViewItem
         {
             public Scene m_scene;
@@ -58,9 +62,9 @@ namespace FMODUnity
         protected override TreeViewItem BuildRoot()
         {
             var root = new TreeViewItem { id = 0, depth = -1, displayName = "Root" };
-            // Id 0 is the root and scene rows take ids counting from 1. Object ids also start at
-            // 2, so with more than one scene the ids of scene rows and object rows can collide.
-            int id = 2;
+            // Id 0 is the root and scene rows take ids counting from 1. Object ids start after the
+            // last scene's id, so scene rows and object rows never share an id.
+            int id = SceneManager.sceneCount + 1;
             int sceneItemId = 1;
             for (int i = 0; i < SceneManager.sceneCount; i++)
             {

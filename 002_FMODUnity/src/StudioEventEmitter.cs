@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace FMODUnity
+{
+    public class StudioEventEmitter : MonoBehaviour
+    {
+    }
+}
