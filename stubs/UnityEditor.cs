@@ -331,6 +331,8 @@ namespace UnityEditor
 
         public static object GetGenericData(string type) => genericData.GetValueOrDefault(type);
 
+        public static void SetGenericData(string type, object data) => genericData[type] = data;
+
         public static void StartDrag(string title) => Console.WriteLine("drag: " + title);
     }
 }

@@ -66,7 +66,7 @@ namespace FMODUnity.Tests
         }
 
         [Fact]
-        public void MouseDragStartsNoDragOnceTheDragDataIsCleared()
+        public void MouseDragStartsNoDragWithoutAParameterPayload()
         {
             var drawer = new ParamRefDrawer();
             var dragExited = new Event { type = EventType.DragExited };

@@ -14,12 +14,13 @@ namespace FMODUnity
             // the parameter payload is still present.
             if (e.type == EventType.DragExited)
             {
-                // PrepareStartDrag clears the drag data, so the lookup below returns null unless
-                // something sets it again.
-                DragAndDrop.PrepareStartDrag();
+                // PrepareStartDrag clears the drag data, so the payload is read first and set again
+                // on the new drag.
                 var paramRef = DragAndDrop.GetGenericData("FMOD Parameter");
+                DragAndDrop.PrepareStartDrag();
                 if (paramRef != null)
                 {
+                    DragAndDrop.SetGenericData("FMOD Parameter", paramRef);
                     DragAndDrop.StartDrag("Drag Parameter Reference");
                     e.Use();
                     return true;
