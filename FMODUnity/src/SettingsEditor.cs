@@ -149,7 +149,7 @@ namespace FMODUnity
                 window.parent = parent;
                 // Height is counted in single lines: 2, plus 4 for each affinity group, plus 1
                 // more. With 3 groups that is 15 lines.
-                window.ShowAsDropDown(buttonRect, new Vector2(buttonRect.width * 3.5f, EditorGUIUtility.singleLineHeight * (2 + 4 * (int)ThreadAffinityGroup.NumGroups + 1)));
+                window.ShowAsDropDown(buttonRect, new Vector2(buttonRect.width * 3.5f, EditorGUIUtility.singleLineHeight * (2 + 4 * ThreadAffinityGroup.NumGroups + 1)));
             }
         }
 
